@@ -289,7 +289,7 @@ namespace bralaVel
             {
                 writer.WriteLine(disk["VolumeSerialNumber"].ToString());
             }
-            bralaVel.Lib.DosyaSifrele(0, Path.Combine(Application.StartupPath, "serial.txt"));
+            DosyaSifrele(0, Path.Combine(Application.StartupPath, "serial.txt"));
         }
 
         private bool ServisKeyKontrolYap(string dosyaAdindanKey, string kitapId)
@@ -321,7 +321,7 @@ namespace bralaVel
             return v;
         }
 
-        public string ReadLogDosyaIsmi(string txtYol)
+        public static string ReadLogDosyaIsmi(string txtYol)
         {
             string dosyaIsmi = "";
             try

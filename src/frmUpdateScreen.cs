@@ -272,7 +272,7 @@ namespace bralaVel
             // With no file-name record, tahminiExeYol stays null and the program closes below.
             if (File.Exists(Lib.fileNameTxtPath))
             {
-                exeName = Lib.ReadLogDosyaIsmi(Lib.fileNameTxtPath);                
+                exeName = bralaVel.Container.ReadLogDosyaIsmi(Lib.fileNameTxtPath);                
                 if (exeName != null)
                     tahminiExeYol = exeDosyaBul(exeName);
             }
@@ -304,7 +304,7 @@ namespace bralaVel
             if (File.Exists(Application.StartupPath + "\\" + "publisherupdate.txt")) File.Delete(Application.StartupPath + "\\" + "publisherupdate.txt");
             // Keeps the folder part of the path, for example "C:\Users\x\Desktop\kitap.exe" gives
             // "C:\Users\x\Desktop".
-            secilenExeKlasor = tahminiExeYol.Substring(0, tahminiExeYol.LastIndexOf("\\"));
+            secilenExeKlasor = tahminiExeYol.Substring(0, tahminiExeYol.LastIndexOf(Path.DirectorySeparatorChar));
             lblAnaDurum.Text = "Kaynak dosyalar paketleniyor...";
             Application.DoEvents();
             Thread.Sleep(100);
