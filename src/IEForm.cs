@@ -17,6 +17,7 @@ namespace bralaVel
 
         string tarayiciExeYol = "";
         Process[] procs;
+        System.Windows.Forms.Timer tmr;
         public IEForm(string path_)
         {
             path = path_; 
@@ -72,7 +73,7 @@ namespace bralaVel
                 exeOpener.OpenTarayici(this, tarayiciExeYol, " -k " + path??"", false,false);
                 pictureBox1.Location = new Point(Lib.kapatIkonX, Lib.kapatIkonY - (pictureBox1.Height-10));
                 pictureBox1.Visible = true;
-                System.Windows.Forms.Timer tmr = new System.Windows.Forms.Timer();
+                tmr = new System.Windows.Forms.Timer();
                 tmr.Interval = 1000;
                 tmr.Enabled = true;
                 tmr.Tick += new EventHandler(Tmr_Tick);
@@ -109,7 +110,8 @@ namespace bralaVel
 
         void IEForm_FormClosed(object sender, FormClosedEventArgs e)
         {                      
-            
+            // The close icon can close the overlay while the browser still runs; the poll ends here.
+            if (tmr != null) tmr.Dispose();
         }
 
         /// <summary>

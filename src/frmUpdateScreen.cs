@@ -50,12 +50,12 @@ namespace bralaVel
                 string[] dirs = new string[] { "" };
                 string userProfilePath = Environment.GetEnvironmentVariable("USERPROFILE");
                 string sDesktopSearchPath = Path.Combine(userProfilePath, "Desktop");
-                dirs = Directory.GetFiles(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.AllDirectories);
+                dirs = AltKlasorlerdeAra(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe");
                 // A first hit shorter than three characters is treated as no hit.
                 if (dirs.Length == 0 || dirs[0].Length < 3) //Bulunmadıysa bir çok kullanıcı indirilenler dosyasına kaydediyor.
                 {
                     sDesktopSearchPath = Path.Combine(userProfilePath, "Downloads");
-                    dirs = Directory.GetFiles(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.AllDirectories);
+                    dirs = AltKlasorlerdeAra(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe");
                 }
                 if (dirs.Length == 0 || dirs[0].Length < 3) //Bulunmadıysa belgelerimi arar.
                 {
@@ -77,7 +77,7 @@ namespace bralaVel
                     foreach (var exDrive in driveListExernal)
                     {
                         sDesktopSearchPath = exDrive.RootDirectory.ToString();
-                        dirs = Directory.GetFiles(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.AllDirectories);
+                        dirs = AltKlasorlerdeAra(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe");
                         if (dirs.Length != 0)
                         {
                             sDesktopSearchPath = sDesktopSearchPath.Replace("\\", "");
@@ -121,6 +121,22 @@ namespace bralaVel
             }
             catch (Exception ex) { }
             return bulunanExe_;
+        }
+        /// <summary>
+        /// Directory.GetFiles with subfolders, except that a folder that can't be read is skipped
+        /// instead of ending the whole search.
+        /// </summary>
+        private static string[] AltKlasorlerdeAra(string klasor, string desen)
+        {
+            List<string> bulunanlar = new List<string>();
+            try
+            {
+                bulunanlar.AddRange(Directory.GetFiles(klasor, desen));
+                foreach (string altKlasor in Directory.GetDirectories(klasor))
+                    bulunanlar.AddRange(AltKlasorlerdeAra(altKlasor, desen));
+            }
+            catch (UnauthorizedAccessException) { }
+            return bulunanlar.ToArray();
         }
         /// <summary>
         /// Checks one folder without recursion. Folders whose lower-cased path matches the list
@@ -191,6 +207,8 @@ namespace bralaVel
             procWinRarStart.FileName = Application.StartupPath + "\\" + "winrar.exe";
             procWinRarStart.Arguments = winRarArguman;
             process.EnableRaisingEvents = true;
+            // Exited then runs on this form's thread, which owns the label and the message loop.
+            process.SynchronizingObject = this;
             process.StartInfo = procWinRarStart;
             process.Exited += new EventHandler(ProcessWinrar_Exited);
                 

@@ -50,7 +50,10 @@ namespace ZBookContainer.Tests
         /// <summary>Starts the program and waits until the container has started the book.</summary>
         public void Start()
         {
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + File("ZBookContainer.exe") + "\"");
+            // Root reads every folder; without these two rights the program reads folders as a user does.
+            ProcessStartInfo info = Environment.UserName == "root"
+                ? new ProcessStartInfo("setpriv", "--bounding-set -dac_override,-dac_read_search mono \"" + File("ZBookContainer.exe") + "\"")
+                : new ProcessStartInfo("mono", "\"" + File("ZBookContainer.exe") + "\"");
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             info.EnvironmentVariables["MONO_IOMAP"] = "all";

@@ -27,6 +27,8 @@ namespace ZBookContainer.Tests
             using (ProgramRun run = EndTheBookWithAnUpdate("the old book"))
             {
                 File.WriteAllText(run.File("keyTrue.dll"), new MainCryptography().SetEncryptMetin("K3Y"));
+                // A Desktop folder that the user can't read is skipped, and the search goes on.
+                ProgramRun.Shell("mkdir -m 0 '" + Path.Combine(run.Home, "Desktop", "locked") + "'");
                 run.Keys(Title, "Tab space");
                 Assert.True(ProgramRun.WaitFor(() => run.Exited), "the program did not exit");
 
