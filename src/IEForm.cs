@@ -28,7 +28,7 @@ namespace bralaVel
         {
             bool isLink = false;
             // Scale factor relative to a 1920-pixel-wide screen; 1366 / 1920 ≈ 0.711.
-            Lib.browserR = Convert.ToSingle(Screen.PrimaryScreen.Bounds.Width) / Convert.ToSingle(1920);
+            Lib.browserR = Screen.PrimaryScreen.Bounds.Width / 1920f;
             // The prefix is matched anywhere in the string. The query must have at least four
             // name=value pairs, and only their values are kept. For example "page?a=1&b=2&c=3&d=4"
             // becomes "page?query=" plus Encrypt("1|2|3|4").
@@ -36,11 +36,11 @@ namespace bralaVel
             {
                 path = path.Replace("okularti|", "");
                 string[] mirzaURL = path.Split(new char[] { '?' });
-                string[] abc = mirzaURL[1].Split(new char[] { '&' });
-                string value1 = abc[0].Split(new char[] { '=' })[1];
-                string value2 = abc[1].Split(new char[] { '=' })[1];
-                string value3 = abc[2].Split(new char[] { '=' })[1];
-                string value4 = abc[3].Split(new char[] { '=' })[1];
+                string[] parametreler = mirzaURL[1].Split(new char[] { '&' });
+                string value1 = parametreler[0].Split(new char[] { '=' })[1];
+                string value2 = parametreler[1].Split(new char[] { '=' })[1];
+                string value3 = parametreler[2].Split(new char[] { '=' })[1];
+                string value4 = parametreler[3].Split(new char[] { '=' })[1];
                 string sifreliStrV = value1 + "|" + value2 + "|" + value3 + "|" + value4;
                 sifreliStrV = Lib.Encrypt(sifreliStrV);
                  path = mirzaURL[0] + "?query=" + sifreliStrV;
@@ -70,7 +70,7 @@ namespace bralaVel
             {
                 // The browser runs in kiosk mode. The close icon sits at the position stored in
                 // Lib, raised by its height minus 10, which is 20 pixels for the 30-pixel icon.
-                exeOpener.OpenTarayici(this, tarayiciExeYol, " -k " + path??"", false,false);
+                exeOpener.OpenTarayici(this, tarayiciExeYol, " -k " + path, false,false);
                 pictureBox1.Location = new Point(Lib.kapatIkonX, Lib.kapatIkonY - (pictureBox1.Height-10));
                 pictureBox1.Visible = true;
                 tmr = new System.Windows.Forms.Timer();
@@ -102,7 +102,6 @@ namespace bralaVel
 
             if (isTarayiciCalisiyor==false)
             {
-                System.Windows.Forms.Timer tmr = (System.Windows.Forms.Timer)sender;
                 tmr.Enabled = false;                 
                 this.Close();
             }
@@ -121,7 +120,7 @@ namespace bralaVel
         void pictureBox1_MouseClick(object sender, MouseEventArgs e)
         {
             if (File.Exists(Lib.LOGZ_PATH)) File.Delete(Lib.LOGZ_PATH);
-            File.WriteAllText(Application.StartupPath + "\\" + "logz.txt", "zenginlestir=" + "\"" + "false" + "\"");
+            File.WriteAllText(Lib.LOGZ_PATH, "zenginlestir=\"false\"");
             this.Close();
             anaForm.Enabled = true;
         }
