@@ -47,24 +47,24 @@ namespace bralaVel
         {
             try
             {
-                string[] dirs = new string[] { "" };
+                string[] files;
                 string userProfilePath = Environment.GetEnvironmentVariable("USERPROFILE");
-                string sDesktopSearchPath = Path.Combine(userProfilePath, "Desktop");
-                dirs = AltKlasorlerdeAra(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe");
+                string searchPath = Path.Combine(userProfilePath, "Desktop");
+                files = AltKlasorlerdeAra(searchPath, exeDosyaIsmiUzantisiz + "*.exe");
                 // A first hit shorter than three characters is treated as no hit.
-                if (dirs.Length == 0 || dirs[0].Length < 3) //Bulunmadıysa bir çok kullanıcı indirilenler dosyasına kaydediyor.
+                if (files.Length == 0 || files[0].Length < 3) //Bulunmadıysa bir çok kullanıcı indirilenler dosyasına kaydediyor.
                 {
-                    sDesktopSearchPath = Path.Combine(userProfilePath, "Downloads");
-                    dirs = AltKlasorlerdeAra(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe");
+                    searchPath = Path.Combine(userProfilePath, "Downloads");
+                    files = AltKlasorlerdeAra(searchPath, exeDosyaIsmiUzantisiz + "*.exe");
                 }
-                if (dirs.Length == 0 || dirs[0].Length < 3) //Bulunmadıysa belgelerimi arar.
+                if (files.Length == 0 || files[0].Length < 3) //Bulunmadıysa belgelerimi arar.
                 {
-                    sDesktopSearchPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                    dirs = Directory.GetFiles(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.TopDirectoryOnly);
+                    searchPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    files = Directory.GetFiles(searchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.TopDirectoryOnly);
                 }
 
                 DriveInfo[] drives = DriveInfo.GetDrives();
-                if (dirs.Length == 0 || dirs[0].Length < 3)
+                if (files.Length == 0 || files[0].Length < 3)
                 {
                     List<DriveInfo> driveListExernal = new List<DriveInfo>();
                     foreach (var drive in drives)
@@ -76,16 +76,16 @@ namespace bralaVel
                     }
                     foreach (var exDrive in driveListExernal)
                     {
-                        sDesktopSearchPath = exDrive.RootDirectory.ToString();
-                        dirs = AltKlasorlerdeAra(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe");
-                        if (dirs.Length != 0)
+                        searchPath = exDrive.RootDirectory.ToString();
+                        files = AltKlasorlerdeAra(searchPath, exeDosyaIsmiUzantisiz + "*.exe");
+                        if (files.Length != 0)
                         {
-                            sDesktopSearchPath = sDesktopSearchPath.Replace("\\", "");
+                            searchPath = searchPath.Replace("\\", "");
                             break;
                         }
                     }
                 }
-                if (dirs.Length == 0 || dirs[0].Length < 3)
+                if (files.Length == 0 || files[0].Length < 3)
                 {
                     List<DriveInfo> driveListNotExernal = new List<DriveInfo>();
                     foreach (var drive in drives)
@@ -97,17 +97,17 @@ namespace bralaVel
                     }
                     foreach (var exDrive in driveListNotExernal)
                     {
-                        sDesktopSearchPath = exDrive.RootDirectory.ToString();
-                        dirs = Directory.GetFiles(sDesktopSearchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.TopDirectoryOnly);
-                        if (dirs.Length != 0)
+                        searchPath = exDrive.RootDirectory.ToString();
+                        files = Directory.GetFiles(searchPath, exeDosyaIsmiUzantisiz + "*.exe", SearchOption.TopDirectoryOnly);
+                        if (files.Length != 0)
                         {
-                            sDesktopSearchPath = sDesktopSearchPath.Replace("\\", "");
+                            searchPath = searchPath.Replace("\\", "");
                             break;
                         }
                         // bulunanExe_ is static, so a match kept earlier also ends the drive loop.
                         if (bulunanExe_ != null)
                         {
-                            sDesktopSearchPath = sDesktopSearchPath.Replace("\\", "");
+                            searchPath = searchPath.Replace("\\", "");
                             break;
                         }
                     }
@@ -116,10 +116,10 @@ namespace bralaVel
                 // A path already kept in bulunanExe_ is returned as is; the fresh result is used
                 // only when nothing was kept.
                 if (bulunanExe_ == null)
-                    if (dirs.Length != 0)
-                        bulunanExe_ = dirs[0];
+                    if (files.Length != 0)
+                        bulunanExe_ = files[0];
             }
-            catch (Exception ex) { }
+            catch (Exception) { }
             return bulunanExe_;
         }
         /// <summary>
@@ -155,19 +155,19 @@ namespace bralaVel
                 }
                 else
                 {
-                    string[] txts = Directory.GetFiles(path, exeDosyaIsmiUzantisiz + "*.exe");
-                    foreach (string txt in txts)
+                    string[] exes = Directory.GetFiles(path, exeDosyaIsmiUzantisiz + "*.exe");
+                    foreach (string exe in exes)
                     {
                         if (bulunanExe == null)
                         {
-                            bulunanExe = txt;
-                            bulunanExe_ = txt;
+                            bulunanExe = exe;
+                            bulunanExe_ = exe;
                             break;
                         }
                     }
                 }
             }
-            catch (UnauthorizedAccessException UAEx) { }
+            catch (UnauthorizedAccessException) { }
         }
         private void PaketIcerikUpdateYapWinrar(string secilenExeninYolu)
         {
@@ -176,7 +176,7 @@ namespace bralaVel
             // Script that WinRAR stores as the archive comment through -z. It extracts into the
             // parent of the startup folder, overwrites files and runs zKitap.exe afterwards.
             string msgSFX = "; The comment below contains SFX script commands" +
-                "\nPath=" + d.Parent.FullName.ToString() +
+                "\nPath=" + d.Parent.FullName +
                 "\nSetup=zKitap.exe" +
                 "\nSilent=2" +
                 "\nOverwrite=1" +
@@ -187,7 +187,7 @@ namespace bralaVel
                 "\nAkilli Tahta Uygulaması" +
                 "\n}";
             File.WriteAllText(Application.StartupPath + "\\ayarlar.txt", msgSFX);
-            string parent = d.Parent.FullName.ToString();
+            string parent = d.Parent.FullName;
             if (acikKey.Length > 0)
             {
                 parent = parent + "-" + acikKey;
@@ -200,11 +200,11 @@ namespace bralaVel
             // makes a self-extracting exe with the given logo and icon. The archive path is the
             // found exe, so that file is rewritten with the whole parent folder of the startup
             // folder.
-            string winRarArguman = "a -ep1 -r -sfxdefault.sfx -iimg\"" + d.Parent.FullName.ToString() + "\\" + "ico.bmp\"" + " -iicon\"" + d.Parent.FullName.ToString() + "\\" + "ico.ico\" \"" + secilenExeninYolu + "\"" + " \"" + d.Parent.FullName.ToString() + "//\"" + " -z" + "\"" + Application.StartupPath + "\\" + "ayarlar.txt\"";
+            string winRarArguman = "a -ep1 -r -sfxdefault.sfx -iimg\"" + d.Parent.FullName + "\\ico.bmp\" -iicon\"" + d.Parent.FullName + "\\ico.ico\" \"" + secilenExeninYolu + "\" \"" + d.Parent.FullName + "//\" -z\"" + Application.StartupPath + "\\ayarlar.txt\"";
             Process process = new Process();
             ProcessStartInfo procWinRarStart = new ProcessStartInfo();
             procWinRarStart.WindowStyle = ProcessWindowStyle.Hidden;
-            procWinRarStart.FileName = Application.StartupPath + "\\" + "winrar.exe";
+            procWinRarStart.FileName = Application.StartupPath + "\\winrar.exe";
             procWinRarStart.Arguments = winRarArguman;
             process.EnableRaisingEvents = true;
             // Exited then runs on this form's thread, which owns the label and the message loop.
@@ -233,8 +233,8 @@ namespace bralaVel
         private void frmUpdateScreen_FormClosed(object sender, FormClosedEventArgs e)
         {
           
-            if (File.Exists(Application.StartupPath + "\\" + "update.txt")) File.Delete(Application.StartupPath + "\\" + "update.txt");
-            if (File.Exists(Application.StartupPath + "\\" + "publisherupdate.txt")) File.Delete(Application.StartupPath + "\\" + "publisherupdate.txt");
+            if (File.Exists(Lib.updateTxtPath)) File.Delete(Lib.updateTxtPath);
+            if (File.Exists(Lib.publisherUpdateTxtPath)) File.Delete(Lib.publisherUpdateTxtPath);
                 Application.DoEvents();
                 Thread.Sleep(500);
                 Application.Exit();
@@ -244,8 +244,8 @@ namespace bralaVel
             // Hides the question controls and deletes the update marker files, then shows the
             // message for two seconds before exiting.
             lblDurum.Visible = lblDurumUst.Visible = btnEvet.Visible = btnHayir.Visible = chkGosterme.Visible = false;
-            if (File.Exists(Application.StartupPath + "\\" + "update.txt")) File.Delete(Application.StartupPath + "\\" + "update.txt");
-            if (File.Exists(Application.StartupPath + "\\" + "publisherupdate.txt")) File.Delete(Application.StartupPath + "\\" + "publisherupdate.txt");
+            if (File.Exists(Lib.updateTxtPath)) File.Delete(Lib.updateTxtPath);
+            if (File.Exists(Lib.publisherUpdateTxtPath)) File.Delete(Lib.publisherUpdateTxtPath);
             lblAnaDurum.Visible = true;
             lblAnaDurum.Text = mesaj;
             Application.DoEvents();
@@ -305,12 +305,6 @@ namespace bralaVel
             Thread.Sleep(100);
 
             string strTemp;
-            string status = "c:";
-            FileInfo exeDosyaYolu = new FileInfo("c:\\");
-            if (tahminiExeYol != null)
-            {
-                exeDosyaYolu = new FileInfo(tahminiExeYol);
-            }
 
             // Reads and decrypts the stored key into acikKey before packing.
             strTemp = Lib.ReadKeyTrueDll(Lib.keyTrueFilePath);
@@ -318,8 +312,8 @@ namespace bralaVel
 
             // The startup folder sits inside the folder that gets packed, so these files are
             // deleted before WinRAR runs.
-            if (File.Exists(Application.StartupPath + "\\" + "update.txt")) File.Delete(Application.StartupPath + "\\" + "update.txt");
-            if (File.Exists(Application.StartupPath + "\\" + "publisherupdate.txt")) File.Delete(Application.StartupPath + "\\" + "publisherupdate.txt");
+            if (File.Exists(Lib.updateTxtPath)) File.Delete(Lib.updateTxtPath);
+            if (File.Exists(Lib.publisherUpdateTxtPath)) File.Delete(Lib.publisherUpdateTxtPath);
             // Keeps the folder part of the path, for example "C:\Users\x\Desktop\kitap.exe" gives
             // "C:\Users\x\Desktop".
             secilenExeKlasor = tahminiExeYol.Substring(0, tahminiExeYol.LastIndexOf(Path.DirectorySeparatorChar));
