@@ -105,8 +105,8 @@ namespace bralaVel
             if (File.Exists(Application.StartupPath + @"\META-INF\AIR\applicationC.xml"))
                 File.Move(Application.StartupPath + @"\META-INF\AIR\applicationC.xml", Application.StartupPath + @"\META-INF\AIR\application.xml");
             lblBekle.Visible = true;
-            lblBekle.Left = (int)((this.Width - lblBekle.Width) / 2);
-            lblBekle.Top = (int)((this.Height - lblBekle.Height) / 2);
+            lblBekle.Left = (this.Width - lblBekle.Width) / 2;
+            lblBekle.Top = (this.Height - lblBekle.Height) / 2;
             Application.DoEvents();
 
             GuncellemedeYeniImwin32VarsaYerineAt();
@@ -126,9 +126,9 @@ namespace bralaVel
                 Application.DoEvents();
             }
 
-            EXEOpener eXEOpener2 = new EXEOpener();
-            eXEOpener2.Open(this, Lib.ZKITAP_PATH, null, false, true);
-            eXEOpener2.StartExeCloseListener();
+            EXEOpener exeOpener = new EXEOpener();
+            exeOpener.Open(this, Lib.ZKITAP_PATH, null, false, true);
+            exeOpener.StartExeCloseListener();
             //Main Timer
             this.timer = new Timer();
             this.timer.Interval = 500;
@@ -209,9 +209,9 @@ namespace bralaVel
 
         public void OpenIE(string link)
         {
-            IEForm IeForm = new IEForm(link);
-            IeForm.anaForm = this;
-            IeForm.ShowDialog(this);
+            IEForm ieForm = new IEForm(link);
+            ieForm.anaForm = this;
+            ieForm.ShowDialog(this);
         }
 
         public void OpenExeForm(string exeYol)
@@ -235,14 +235,12 @@ namespace bralaVel
                 this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
                 float screenWidth = SystemInformation.PrimaryMonitorSize.Width;
                 float screenheight = SystemInformation.PrimaryMonitorSize.Height;
-                float x = 1600 / screenWidth;
-                float y = 900 / screenheight;
                 this.WindowState = FormWindowState.Normal;
                 
                 this.Location = new Point(System.Convert.ToInt16(screenWidth / 12 - 16f), System.Convert.ToInt16(screenheight / 12 - 16f));
-                float width = System.Convert.ToSingle(screenWidth) / System.Convert.ToSingle(1.5);
+                float width = screenWidth / 1.5f;
                 width += 16;
-                float height = System.Convert.ToSingle(screenheight) / System.Convert.ToSingle(1.5);
+                float height = screenheight / 1.5f;
                 height += 36;
                 this.MaximizeBox = false;
                 this.MinimizeBox = false;
